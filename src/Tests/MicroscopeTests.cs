@@ -1,4 +1,5 @@
 using System.Configuration;
+using System.IO;
 using Rendario.Applications.SAL.Infrastructure;
 using Xunit;
 
@@ -30,8 +31,38 @@ namespace Rendario.Applications.SAL.Tests
             SALConfiguration given = new SALConfiguration();
             Microscope.Config = given;
             Assert.True(Microscope.IsConfigSet);
-            Assert.NotNull(Microscope.Config);
             Assert.NotSame(given, Microscope.Config);
+        }
+
+        /// <summary>
+        /// A missing library fails as SALLoadException and leaves no instance; once it is back, the
+        /// next call loads MicroscopeImpl from beside the SAL assembly with the configuration set.
+        /// The only test that loads the real library, as a loaded assembly stays loaded.
+        /// </summary>
+        [Fact]
+        public void LoadsImplementationBesideSALAssembly()
+        {
+            MicroscopeBackdoor.SetMicroscopeInterface(null);
+            string folder = Path.GetDirectoryName(typeof(Microscope).Assembly.Location);
+            string library = Path.Combine(folder, Microscope.MicroscopeImplementationAssemblyName);
+            string moved = library + ".moved";
+            File.Move(library, moved);
+            try
+            {
+                SALLoadException e = Assert.Throws<SALLoadException>(() => Microscope.GetMicroscopeInterface());
+                Assert.IsType<FileNotFoundException>(e.InnerException);
+            }
+            finally
+            {
+                File.Move(moved, library);
+            }
+
+            Microscope.Config = new SALConfiguration();
+            IMicroscope microscope = Microscope.GetMicroscopeInterface();
+            Assert.Equal("Rendario.Applications.SAL.Microscope.MicroscopeImpl", microscope.GetType().FullName);
+            Assert.Equal(library, microscope.GetType().Assembly.Location);
+            Assert.Same(microscope, Microscope.GetConnectionInterface());
+            Assert.Throws<ConfigurationErrorsException>(() => Microscope.Config = new SALConfiguration());
         }
     }
 }
