@@ -30,10 +30,9 @@ namespace Rendario.Applications.SAL
         /// <returns>An instance of a class that implements IMicroscopeInterface interface.</returns>
         public static IMicroscope GetMicroscopeInterface()
         {
-            object microscopeInstance = GetMicroscopeInstance();
             // The same shared object serves both interfaces. The result is null if the
             // implementation does not implement IMicroscope.
-            return microscopeInstance as IMicroscope;
+            return GetMicroscopeInstance() as IMicroscope;
 
         }
         /// <summary>
@@ -55,8 +54,7 @@ namespace Rendario.Applications.SAL
         /// <returns>An instance of a class that implements IConnection interface.</returns>
         public static IConnection GetConnectionInterface()
         {
-            object microscopeInstance = GetMicroscopeInstance();
-            return microscopeInstance as IConnection;
+            return GetMicroscopeInstance() as IConnection;
 
         }
         /// <summary>
