@@ -86,7 +86,7 @@ namespace Rendario.Applications.SAL
         /// </summary>
         public static bool IsConfigSet
         {
-            get { return (configuration != null) ? true : false; }
+            get { return configuration != null; }
         }
         
         private static object GetMicroscopeInstance()
