@@ -27,7 +27,7 @@ namespace Rendario.Applications.SAL
         /// <summary>
         /// Get the interface the microscope class.
         /// </summary>
-        /// <returns>An instance of a class that implements IMicroscopeInterface interface.</returns>
+        /// <returns>An instance of a class that implements IMicroscope interface.</returns>
         public static IMicroscope GetMicroscopeInterface()
         {
             // The same shared object serves both interfaces. The result is null if the
